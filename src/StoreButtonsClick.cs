@@ -1,0 +1,134 @@
+using UnityEngine;
+
+
+public class StoreButtonsClick : MonoBehaviour
+{
+
+    public GameObject removeadspannel;
+
+    /// <summary>
+    /// Static so StringComparison can hand over the game scene's store canvas in its Start.
+    /// </summary>
+    public static GameObject StoreCanvas;
+
+    /// <summary>
+    /// Guards against starting a second video before the first one's callback arrives; every
+    /// failure path sets it back to true.
+    /// </summary>
+    private bool watchVideoEnable = true;
+    // Use this for initialization
+    void Start()
+    {
+ 
+
+    }
+
+    public void ShowAdsPannel()
+    {
+        if (removeadspannel.activeInHierarchy == false)
+            removeadspannel.SetActive(true);
+    }
+
+    public void HideAdsPannel()
+    {
+        if (removeadspannel.activeInHierarchy != false)
+            removeadspannel.SetActive(false);
+    }
+
+    public void HideStorePannel()
+    {
+        StoreCanvas.SetActive(false);
+
+        if (Application.loadedLevelName == "GameScene")
+        {
+            // GameObject.Find returns null when the object is missing, and GetComponent on that
+            // throws before the null check runs.
+            UnityEngine.UI.Text hints = GameObject.Find("HintsRemaining").GetComponent<UnityEngine.UI.Text>();
+            if (hints != null)
+            {
+                hints.text = CoinsManager.This.TotalHintRemain + "";
+            }
+        }
+    }
+
+    public void RemoveAds_Click()
+    {
+      
+    }
+
+    public void Restore_Transactions_Click()
+    {
+        
+    }
+
+    public void Hints_10_Pack_Click()
+    {
+       
+    }
+
+    public void Hints_25_Pack_Click()
+    {
+       
+    }
+
+    public void Hints_45_Pack_Click()
+    {
+       
+    }
+
+
+
+
+    public void WatchVideo()
+    {
+        if (watchVideoEnable)
+        {
+            watchVideoEnable = false;
+            Debug.Log("Watch Video Now");
+            watch();
+        }
+    }
+
+    public void watch()
+    {
+        if (Ads_Script.current.canShowRewardedVideoAd())
+        {
+            // Subscribes just before showing; DoneWatchingVideo unsubscribes, so a reward is given
+            // once per video.
+            GoogleMobileAdsDemoScript.VideoDone += DoneWatchingVideo;
+            bool result = Ads_Script.current.ShowRewardedVideoAd();
+            if (result == false)
+            {
+                watchVideoEnable = true;
+                AndroidMessage.Create("Sorry!", "cannot show advertisement at this time");
+                Debug.Log("Sorry! cannot show advertisement at this time");
+            }
+        }
+        else
+        {
+            watchVideoEnable = true;
+            AndroidMessage.Create("Sorry!", "no advertisement available at this time");
+            Debug.Log("Sorry! no advertisement available at this time");
+        }
+    }
+
+    public void DoneWatchingVideo(bool status)
+    {
+        if (status)
+        {
+            CoinsManager.This.AddCoins(CoinsManager.coinsPerVideo);
+            AndroidMessage.Create("Congrats!", "You have been rewarded with " + CoinsManager.coinsPerVideo + " hints");
+        }
+        else
+        {
+            AndroidMessage.Create("Message!", "You have been rewarded with " +0 + " hints");
+            
+        }
+
+        watchVideoEnable = true;
+        GoogleMobileAdsDemoScript.VideoDone -= DoneWatchingVideo;
+    }
+
+
+    
+}
