@@ -157,6 +157,7 @@ public class GameHome : MonoBehaviour
     public void GetMoreHint()
     {
 
+        hintsPanel.SetActive(true);
     }
 
     public void Settings()
@@ -208,6 +209,7 @@ public class GameHome : MonoBehaviour
 
         string text = "I have got "+StringValues.Score+" Points. Let's see if you could beat mine. ";
         string link = (amazon + Application.bundleIdentifier);
+        AndroidSocialGate.StartShareIntent(text, link, texture, string.Empty);
 	}
 
     public void GoBack()

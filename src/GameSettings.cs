@@ -88,6 +88,7 @@ public class GameSettings : MonoBehaviour
     public void SelectGameLanguage()
     {
         LanguageSelected_Text.text = Language[StringValues.Language];
+        LanguageSelected = StringValues.Language;
         SelectLanguagePanel.SetActive(true);
     }
 
@@ -99,6 +100,7 @@ public class GameSettings : MonoBehaviour
 
     public void SynchronizeProgress()
     {
+        GameCenter.uploadDataToGameCenter(StringValues.Score);
     }
 
 
@@ -124,8 +126,6 @@ public class GameSettings : MonoBehaviour
         StringValues.Language = LanguageSelected;
 
         SelectLanguagePanel.SetActive(false);
-        // If no language was tapped, LanguageSelected is still 0, so submitting picks the first
-        // entry.
         LanguageSelected_Text.text = Language[StringValues.Language];
     }
 

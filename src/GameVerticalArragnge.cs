@@ -116,6 +116,11 @@ public class GameVerticalArragnge : MonoBehaviour
 
     }
 
+    void Start()
+    {
+        AddHorizentleOB();
+    }
+
     /// <summary>
     /// Creates ceil(sqrt(length)) rows with that many blocks in each. For example, length 9 gives 3
     /// rows of 3. Count is reset because it is the shared read position into the arrangement for

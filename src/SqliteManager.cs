@@ -106,11 +106,9 @@ public class SqliteManager
         string query = "SELECT *FROM WordsTable WHERE id=" + ID;
         DataTable table = dbSql.ExecuteQuery(query);
         // If several rows match, the last one wins; with no match the result is an empty string.
-        // Each row must carry an "answer" column, because a missing column gives null and ToString
-        // throws.
         foreach (DataRow row in table.Rows)
         {
-            A = row["answer"].ToString();
+            A = row["WORD"].ToString();
         }
         // Removes every space and every '0', so "AB 0C" becomes "ABC".
         A = A.Replace(" ", string.Empty);
@@ -126,8 +124,8 @@ public class SqliteManager
         DataTable table = dbSql.ExecuteQuery(query);
         foreach (DataRow row in table.Rows)
         {
-            // Same rules as GetWordString, applied to the "arrangement" column.
-            A = row["arrangement"].ToString();
+            // Same rules as GetWordString, applied to the GROUPING column.
+            A = row["GROUPING"].ToString();
         }
         A = A.Replace(" ", string.Empty);
         A = A.Replace("0", string.Empty);

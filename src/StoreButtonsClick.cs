@@ -53,27 +53,59 @@ public class StoreButtonsClick : MonoBehaviour
 
     public void RemoveAds_Click()
     {
-      
+        if (Billing.Purchase("remove_ads"))
+        {
+            StringValues.setNoAdPrefs(1);
+            AndroidMessage.Create("Congrats!", "Ads have been removed");
+        }
+        else
+        {
+            AndroidMessage.Create("Sorry!", "the purchase was not completed");
+        }
     }
 
     public void Restore_Transactions_Click()
     {
-        
+        if (Billing.IsOwned("remove_ads"))
+        {
+            StringValues.setNoAdPrefs(1);
+            AndroidMessage.Create("Congrats!", "Your purchases have been restored");
+        }
+        else
+        {
+            AndroidMessage.Create("Sorry!", "no purchase to restore");
+        }
     }
 
     public void Hints_10_Pack_Click()
     {
-       
+        BuyHints("hints_10", 10);
     }
 
     public void Hints_25_Pack_Click()
     {
-       
+        BuyHints("hints_25", 25);
     }
 
     public void Hints_45_Pack_Click()
     {
-       
+        BuyHints("hints_45", 45);
+    }
+
+    /// <summary>
+    /// Only a paid answer from the store grants the hints.
+    /// </summary>
+    void BuyHints(string productId, int hints)
+    {
+        if (Billing.Purchase(productId))
+        {
+            CoinsManager.This.AddCoins(hints);
+            AndroidMessage.Create("Congrats!", "You have been rewarded with " + hints + " hints");
+        }
+        else
+        {
+            AndroidMessage.Create("Sorry!", "the purchase was not completed");
+        }
     }
 
 

@@ -109,6 +109,7 @@ public class StoreScript : MonoBehaviour {
 		print("share butten is clicked.....");
 		string share_app_messsage = "I have got "+StringValues.Score+" Points. Let's see if you could beat mine. ";
 		string share_app_url = string.Empty + Application.bundleIdentifier;
+		AndroidSocialGate.StartShareIntent(share_app_messsage, share_app_url, texture, string.Empty);
 	}
 
 	public void Share(){
@@ -227,7 +228,7 @@ public class StoreScript : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The reward is paid immediately here and no share intent is opened.
+	/// The reward is paid immediately here, then the share sheet opens.
 	/// </summary>
 	public void TwitterShare(){
 		if(StringValues.TwitterShareDone==0) {
@@ -238,5 +239,7 @@ public class StoreScript : MonoBehaviour {
 			leavingCode=0;	
 			showRewardtoast=true;
 		}
+		string share_app_messsage = "I have got "+StringValues.Score+" Points. Let's see if you could beat mine. ";
+		AndroidSocialGate.StartShareIntent(share_app_messsage, MostUsedMethod.Instance.getshareUsLink(), texture, string.Empty);
 	}
 }

@@ -139,9 +139,8 @@ public class StringComparison : MonoBehaviour
 		for(int i=0;i< AnsList.Count;i++)
 	    {
 		
-			// Solved answers stay in the list, so typing one again counts as correct again and
-			// raises ansCompleted.
-			if(ReadString.Equals(AnsList[i]))
+			// Only answers not solved yet match, so a repeated word or an anagram fills its own slot.
+			if(ReadString.Equals(AnsList[i]) && (int)solvedList[i] == 0)
 			{	
 				ansCompleted++;
 				CorrectAnsNumber = i;
