@@ -239,7 +239,6 @@ public class StoreScript : MonoBehaviour {
 			leavingCode=0;	
 			showRewardtoast=true;
 		}
-		string share_app_messsage = "I have got "+StringValues.Score+" Points. Let's see if you could beat mine. ";
-		AndroidSocialGate.StartShareIntent(share_app_messsage, MostUsedMethod.Instance.getshareUsLink(), texture, string.Empty);
+		AndroidSocialGate.StartShareIntent(message, MostUsedMethod.Instance.getshareUsLink(), texture, string.Empty);
 	}
 }

@@ -25,6 +25,7 @@ public class StoreTests : GameTest
             Click(reward);
         }
         Assert.Equal(coins + 3 * CoinsManager.rateforSocial, CoinsManager.This.GetCoins());
+        Assert.True(Printed("Share: I have got "));
         Click("CloseStore");
         Assert.Equal(coins + 3 * CoinsManager.rateforSocial + "", Text("TotalHintRemain"));
     }

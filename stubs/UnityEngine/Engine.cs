@@ -46,7 +46,7 @@ namespace UnityEngine
         /// <summary>Drops every object, timer and pending load, then loads the scene at once.</summary>
         public static void Start(int scene)
         {
-            foreach (GameObject go in objects.ToArray()) Remove(go);
+            foreach (GameObject go in Roots()) Remove(go);
             timers.Clear();
             toDestroy.Clear();
             Output.Clear();
@@ -86,7 +86,7 @@ namespace UnityEngine
             {
                 int scene = pendingScene;
                 pendingScene = -1;
-                foreach (GameObject go in objects.Where(o => !Root(o).keep).ToArray()) Remove(go);
+                foreach (GameObject go in Roots().Where(r => !r.keep)) Remove(go);
                 Load(scene);
             }
         }
@@ -106,12 +106,6 @@ namespace UnityEngine
         }
 
         static bool Live(MonoBehaviour mb) { return mb.enabled && mb.gameObject.activeInHierarchy; }
-
-        static GameObject Root(GameObject go)
-        {
-            while (go.transform.parent != null) go = go.transform.parent.gameObject;
-            return go;
-        }
 
         static void Load(int scene)
         {
@@ -179,12 +173,15 @@ namespace UnityEngine
         {
             if (go.destroyed) return;
             if (go.activeInHierarchy) Disable(go);
-            foreach (Transform child in go.transform.children.ToArray()) Remove(child.gameObject);
-            go.destroyed = true;
             go.transform.SetParent(null);
-            foreach (Component c in go.components) c.destroyed = true;
-            objects.Remove(go);
-            components.RemoveAll(c => c.gameObject == go);
+            HashSet<GameObject> gone = new HashSet<GameObject>(go.GetComponentsInChildren<Transform>(true).Select(t => t.gameObject));
+            foreach (GameObject o in gone)
+            {
+                o.destroyed = true;
+                foreach (Component c in o.components) c.destroyed = true;
+            }
+            objects.RemoveAll(gone.Contains);
+            components.RemoveAll(c => gone.Contains(c.gameObject));
         }
 
         internal static void Schedule(Component owner, double delay, Action action)
