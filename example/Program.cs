@@ -10,7 +10,7 @@ using UnityEngine.UI;
 public static class Program
 {
     /// <summary>Simulated seconds run after each line, enough for what it started to settle.</summary>
-    const float Settle = 2.5f;
+    public const float Settle = 2.5f;
     const string Help = "Lines: click NAME, swipe LETTERS, back, wait SECONDS, pause, resume, dialog rated|remind|declined, quit";
 
     static void Main()

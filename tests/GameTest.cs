@@ -27,19 +27,19 @@ public abstract class GameTest
     protected static void Click(string name)
     {
         Assert.True(Program.Click(name), "no button " + name);
-        Engine.Run(2.5f);
+        Engine.Run(Program.Settle);
     }
 
     protected static void Swipe(string letters)
     {
         Program.Swipe(letters);
-        Engine.Run(2.5f);
+        Engine.Run(Program.Settle);
     }
 
     protected static void Back()
     {
         Input.PressKey(KeyCode.Escape);
-        Engine.Run(2.5f);
+        Engine.Run(Program.Settle);
     }
 
     protected static void Play(int pack, int level)
