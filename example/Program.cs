@@ -126,7 +126,7 @@ public static class Program
                 {
                     Transform row = go.transform.GetChild(i);
                     Console.WriteLine("  grid: " + string.Join(" ", Tree(row.gameObject).Skip(1).Where(b => b.GetComponent<ButtonClick>() != null)
-                        .Select(b => b.activeInHierarchy && Texts(b) != "" ? Texts(b) : ".")));
+                        .Select(b => b.activeInHierarchy ? Texts(b) : "").Select(letter => letter != "" ? letter : ".")));
                 }
             }
             else if (go.GetComponent<FooterAnsGrid>() != null)
@@ -138,11 +138,12 @@ public static class Program
             {
                 shown.Add(go);
                 bool locked = go.GetComponentsInChildren<Image>().Any(i => i.name == "Fad" && i.enabled);
-                buttons.Add(go.name + (Texts(go) != "" ? " [" + Texts(go) + "]" : "") + (locked ? " (locked)" : ""));
+                string labels = Texts(go);
+                buttons.Add(go.name + (labels != "" ? " [" + labels + "]" : "") + (locked ? " (locked)" : ""));
             }
-            else if (go.GetComponent<Text>() != null && go.GetComponent<Text>().text != "")
+            else if (go.GetComponent<Text>() is Text label && label.text != "")
             {
-                texts.Add(go.name + ": " + go.GetComponent<Text>().text.Replace("\n", " "));
+                texts.Add(go.name + ": " + label.text.Replace("\n", " "));
             }
         }
         Console.WriteLine("  texts: " + string.Join("; ", texts));

@@ -7,7 +7,7 @@ using UnityEngine;
 
 public class SqliteDatabase
 {
-    readonly string path;
+    readonly string path, connectionString;
 
     public SqliteDatabase(string dbName)
     {
@@ -17,6 +17,7 @@ public class SqliteDatabase
             Directory.CreateDirectory(Application.persistentDataPath);
             File.Copy(Path.Combine(Application.streamingAssetsPath, dbName), path);
         }
+        connectionString = "Data Source=" + path + ";Pooling=False";
     }
 
     SqliteCommand Command(SqliteConnection connection, string query)
@@ -29,7 +30,7 @@ public class SqliteDatabase
 
     public void ExecuteNonQuery(string query)
     {
-        using (SqliteConnection connection = new SqliteConnection("Data Source=" + path + ";Pooling=False"))
+        using (SqliteConnection connection = new SqliteConnection(connectionString))
         {
             Command(connection, query).ExecuteNonQuery();
         }
@@ -38,7 +39,7 @@ public class SqliteDatabase
     public DataTable ExecuteQuery(string query)
     {
         DataTable table = new DataTable();
-        using (SqliteConnection connection = new SqliteConnection("Data Source=" + path + ";Pooling=False"))
+        using (SqliteConnection connection = new SqliteConnection(connectionString))
         using (SqliteDataReader reader = Command(connection, query).ExecuteReader())
         {
             for (int i = 0; i < reader.FieldCount; i++) table.Columns.Add(reader.GetName(i));

@@ -49,6 +49,14 @@ public abstract class GameTest
         Click(level + "");
     }
 
+    /// <summary>Overrides level 0's row (the last matching row wins) and opens that level.</summary>
+    protected static void PlayOwnLevel(string word, string grouping)
+    {
+        Program.Start();
+        new SqliteManager().SetSqliteString(1, word, grouping);
+        Play(1, 1);
+    }
+
     protected static GameObject Find(string name) { return GameObject.Find(name); }
     protected static string Text(string name) { return Find(name).GetComponent<Text>().text; }
     protected static string Scene() { return Application.loadedLevelName; }

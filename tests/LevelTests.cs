@@ -95,9 +95,7 @@ public class LevelTests : GameTest
     [InlineData("GEMS", "SGEM", 2, "SGEM")]
     public void LettersArePaddedToASquare(string word, string grouping, int rows, string grid)
     {
-        Program.Start();
-        new SqliteManager().SetSqliteString(1, word, grouping);
-        Play(1, 1);
+        PlayOwnLevel(word, grouping);
         Assert.Equal(rows, Find("Vertical").transform.childCount);
         Assert.Equal(grid, Grid());
     }
@@ -130,9 +128,7 @@ public class LevelTests : GameTest
     [Fact]
     public void AnagramAnswersFillBothSlots()
     {
-        Program.Start();
-        new SqliteManager().SetSqliteString(1, "ANT,TAN", "NATTAN");
-        Play(1, 1);
+        PlayOwnLevel("ANT,TAN", "NATTAN");
         Swipe("ANT");
         Swipe("ANT");
         Assert.Equal("ANT,***", Answers());
@@ -145,9 +141,7 @@ public class LevelTests : GameTest
     [Fact]
     public void HintsSkipSolvedAnswersAndStopAtZero()
     {
-        Program.Start();
-        new SqliteManager().SetSqliteString(1, "AT,GO", "TAOG");
-        Play(1, 1);
+        PlayOwnLevel("AT,GO", "TAOG");
         Swipe("AT");
         Click("GetHint");
         Assert.Equal("AT,G*", Answers());

@@ -73,8 +73,9 @@ namespace UnityEngine
                     if (c is MonoBehaviour mb && mb.started && Live(mb)) Send(mb, message);
                 }
             }
-            var due = timers.Where(t => t.due <= time + 1e-6).OrderBy(t => t.due).ThenBy(t => t.seq).ToList();
-            timers.RemoveAll(t => t.due <= time + 1e-6);
+            Predicate<(double due, long seq, Component owner, Action action)> isDue = t => t.due <= time + 1e-6;
+            var due = timers.FindAll(isDue).OrderBy(t => t.due).ThenBy(t => t.seq).ToList();
+            timers.RemoveAll(isDue);
             foreach (var t in due)
             {
                 if (!t.owner.destroyed) Guard(t.action);
