@@ -243,7 +243,7 @@ public class GameHome : MonoBehaviour
     {
         Debug.Log("Rateus clicked");
         Application.OpenURL(MostUsedMethod.Instance.getRateUsLink());
-        SA_Singleton<AndroidGoogleAnalytics>.instance.SendEvent("ButtonClick", "OpenFb", "GameHome");
+        SA_Singleton<AndroidGoogleAnalytics>.instance.SendEvent("ButtonClick", "RateUs", "GameHome");
     }
 
     public void FBLike()

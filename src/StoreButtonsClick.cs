@@ -125,12 +125,13 @@ public class StoreButtonsClick : MonoBehaviour
     {
         if (Ads_Script.current.canShowRewardedVideoAd())
         {
-            // Subscribes just before showing; DoneWatchingVideo unsubscribes, so a reward is given
-            // once per video.
+            // Subscribes just before showing; DoneWatchingVideo, or a failure to show, unsubscribes,
+            // so a reward is given once per video.
             GoogleMobileAdsDemoScript.VideoDone += DoneWatchingVideo;
             bool result = Ads_Script.current.ShowRewardedVideoAd();
             if (result == false)
             {
+                GoogleMobileAdsDemoScript.VideoDone -= DoneWatchingVideo;
                 watchVideoEnable = true;
                 AndroidMessage.Create("Sorry!", "cannot show advertisement at this time");
                 Debug.Log("Sorry! cannot show advertisement at this time");

@@ -73,9 +73,8 @@ public class StringComparison : MonoBehaviour
         }
 
 		if (Input.touchCount > 0) {
-						if (Input.GetTouch (0).phase == TouchPhase.Ended) {
-								// Comparison runs on every touch release, whether or not letters
-								// were swiped.
+						if (Input.GetTouch (0).phase == TouchPhase.Ended && ReadString != string.Empty) {
+								// Comparison runs on a touch release only when letters were swiped.
 								DoCompareStrings();	
 
 				
@@ -214,6 +213,7 @@ public class StringComparison : MonoBehaviour
                     string ss = ((string)AnsList[HintAnsNO]).Substring(0, HintAnsIndex);
                     AnsText[HintAnsNO].text = ss + ReturnStar(HintAnsIndex, ((string)AnsList[HintAnsNO]).Length);
                     HintAnsNO++;
+                    SA_Singleton<AndroidGoogleAnalytics>.instance.SendEvent("HintsButtonClick", CoinsManager.This.GetCoins() + "", "GameScene");
                 }
                 else
                 {
@@ -228,8 +228,6 @@ public class StringComparison : MonoBehaviour
                 HintAnsIndex++;
                 GetHint();
             }
-
-            SA_Singleton<AndroidGoogleAnalytics>.instance.SendEvent("HintsButtonClick", CoinsManager.This.GetCoins() + "", "GameScene");
 
 
         }

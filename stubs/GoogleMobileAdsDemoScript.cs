@@ -8,6 +8,8 @@ public static class GoogleMobileAdsDemoScript
     public static event Action<bool> VideoDone;
     /// <summary>Whether a rewarded video is loaded; there is always one unless a test says not.</summary>
     public static bool rewardedVideoLoaded = true;
+    /// <summary>A loaded video can still fail to show; only a test sets this.</summary>
+    public static bool rewardedVideoFailsToShow;
 
     public static void ShowBanner(string adUnitId) { Debug.Log("Ad: banner shown"); }
     public static void HideBanner() { Debug.Log("Ad: banner hidden"); }
@@ -15,7 +17,7 @@ public static class GoogleMobileAdsDemoScript
 
     public static bool ShowRewardedVideo(string adUnitId)
     {
-        if (!rewardedVideoLoaded) return false;
+        if (!rewardedVideoLoaded || rewardedVideoFailsToShow) return false;
         Debug.Log("Ad: rewarded video shown");
         if (VideoDone != null) VideoDone(true);
         return true;

@@ -20,6 +20,7 @@ public abstract class GameTest
         GameHome.ad_load = true;
         Billing.AnswerPaidForTest(false);
         GoogleMobileAdsDemoScript.rewardedVideoLoaded = true;
+        GoogleMobileAdsDemoScript.rewardedVideoFailsToShow = false;
         StringValues.SoundEnable = true;
         StringValues.Language = 1;
     }

@@ -98,14 +98,15 @@ public class HomeTests : GameTest
         Assert.Equal("SoundOn", Find("GameSound").GetComponent<Image>().sprite.name);
 
         Click("SelectGameLanguage");
+        Click("SubmitSelectedLanguage");
+        Assert.Equal(1, StringValues.Language);
+        Click("SelectGameLanguage");
         Click("Language3");
         Assert.Equal(1f, Find("Language3").GetComponent<Text>().color.r);
         Assert.Equal(0f, Find("Language1").GetComponent<Text>().color.r);
         Click("SubmitSelectedLanguage");
         Assert.Equal("Français", Text("LanguageSelected"));
         Assert.Null(Find("LanguagePanelMain"));
-        Click("SelectGameLanguage");
-        Click("SubmitSelectedLanguage");
         Assert.Equal(3, StringValues.Language);
 
         Click("HowToPlay");

@@ -14,6 +14,13 @@ public class StoreTests : GameTest
         GoogleMobileAdsDemoScript.rewardedVideoLoaded = false;
         Click("WatchVideo");
         Assert.True(Printed("Message: Sorry! no advertisement available at this time"));
+        GoogleMobileAdsDemoScript.rewardedVideoLoaded = true;
+        GoogleMobileAdsDemoScript.rewardedVideoFailsToShow = true;
+        Click("WatchVideo");
+        Assert.True(Printed("Message: Sorry! cannot show advertisement at this time"));
+        GoogleMobileAdsDemoScript.rewardedVideoFailsToShow = false;
+        Click("WatchVideo");
+        Assert.Equal(5 + 2 * CoinsManager.coinsPerVideo, CoinsManager.This.GetCoins());
         int coins = CoinsManager.This.GetCoins();
 
         Click("Share");
